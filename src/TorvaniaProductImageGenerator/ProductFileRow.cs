@@ -1,0 +1,8 @@
+namespace ProductImageGenerator
+{
+    public class ProductFileRow
+    {
+        public string productCode, imageName, imageOrder;
+        
+    }
+}
