@@ -85,7 +85,7 @@ namespace ProductImageGenerator
             }
             catch (System.Security.SecurityException s)
             {
-                MessageBox.Show(s.Message);
+                System.Windows.Forms.MessageBox.Show(s.Message);
             }
             isFileValid = true;
             FileStream fs = new FileStream(productFilePath, FileMode.Open, FileAccess.Read, FileShare.Read);
