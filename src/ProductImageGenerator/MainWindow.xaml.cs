@@ -26,13 +26,13 @@ namespace ProductImageGenerator
                 setMaxStepBySavedSettings();
             }
             int tmpLoadHeight;
-            if (!int.TryParse(AppSettingViewModel.loadAppSetting("lastWindowHeight", "750"), out tmpLoadHeight))
+            if (!int.TryParse(AppSettingViewModel.loadAppSetting("windowHeight", "750"), out tmpLoadHeight))
             {
                 tmpLoadHeight = 750;
             }
 
             int tmpLoadWidth;
-            if (!int.TryParse(AppSettingViewModel.loadAppSetting("lastWindowWidth", "1000"), out tmpLoadWidth))
+            if (!int.TryParse(AppSettingViewModel.loadAppSetting("windowWidth", "1000"), out tmpLoadWidth))
             {
                 tmpLoadWidth = 1000;
             }
@@ -56,8 +56,8 @@ namespace ProductImageGenerator
 
         private void mainWindow_Closing(object sender, CancelEventArgs e)
         {
-            AppSettingViewModel.saveAppSetting("lastWindowHeight", Application.Current.MainWindow.Height.ToString());
-            AppSettingViewModel.saveAppSetting("lastWindowWidth", Application.Current.MainWindow.Width.ToString());
+            AppSettingViewModel.saveAppSetting("windowHeight", Application.Current.MainWindow.Height.ToString());
+            AppSettingViewModel.saveAppSetting("windowWidth", Application.Current.MainWindow.Width.ToString());
         }
 
         void setMaxStepBySavedSettings()
