@@ -3,7 +3,7 @@ using System.IO;
 using System.Reflection;
 
 namespace ProductImageGenerator.viewModels {
-    public class ProcessImagesViewModel {
+    public class ProcessImagesViewModel : INotifyPropertyChanged {
         public  ProcessImagesViewModel() {
         }
 
