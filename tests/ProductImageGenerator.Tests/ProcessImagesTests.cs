@@ -17,7 +17,7 @@ namespace ProductImageGenerator.Tests
         readonly List<string> events = new List<string>();
         FactorySummaryEventArgs summary;
 
-        // Saves the folders, the CSV file and recommended sizes by width as the program's pages do.
+        // Saves the folders and recommended sizes by width as the program's pages do; process saves the CSV file.
         public ProcessImagesTests()
         {
             string testDirectory = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
