@@ -143,6 +143,10 @@ namespace ProductImageGenerator
                 isFileValid = false;
                 this.errorLog.logError(rowID, e.ToString());
             }
+            finally
+            {
+                fs.Dispose();
+            }
             reader = null;
         }
 
@@ -359,7 +363,6 @@ namespace ProductImageGenerator
             {
                 this.errorLog.logError(fileRows.Count(), $"At least 2 rows contain duplicate ImageOrder values of {newRow.imageOrder} for the same ProductCode: {newRow.productCode}. ");
                 faultCount++;
-                isFileValid = false;
             }
             fileRows.Add(newRow);
             return;

@@ -17,6 +17,7 @@ namespace ProductImageGenerator.Tests
             ProductFile productFile = new ProductFile(csvPath, 10);
             await productFile.BeginValidation();
             string log = File.ReadAllText(Path.GetDirectoryName(typeof(ErrorLog).Assembly.Location) + "\\CSVErrors.txt");
+            using (new FileStream(csvPath, FileMode.Open, FileAccess.ReadWrite, FileShare.None)) { } // the file is closed, so the user can correct and save it
             File.Delete(csvPath);
             return (productFile.isCSVFileValid(), log);
         }
@@ -32,13 +33,15 @@ namespace ProductImageGenerator.Tests
         [Fact]
         public async Task BadRowsFailAndAreNamedInLog()
         {
-            var result = await validate("ProductCode,ImageName,ImageOrder\nTSHIRT-1,Redshirt.jpg,1\nTSHIRT-2,shirt.bmp,1\nTSHIRT--3,OldShirt.png,1\nTSHIRT-4,pic,first");
+            var result = await validate("ProductCode,ImageName,ImageOrder\nTSHIRT-1,Redshirt.jpg,1\nTSHIRT-2,shirt.bmp,1\nTSHIRT--3,OldShirt.png,1\nTSHIRT-4,pic,first\nTSHIRT-1,BlueShirt.jpg,1\nTSHIRT-6,Shirt.jpg,1");
             Assert.False(result.isValid);
             Assert.Contains("Row 2 - ImageName shirt.bmp has an unsupported file extension", result.log);
             Assert.Contains("Row 3 - ProductCode TSHIRT--3 cannot contain consecutive dashes", result.log);
             Assert.Contains("Row 4 - ImageName pic is too short", result.log);
             Assert.Contains("Row 4 - ImageOrder value: first is not numeric", result.log);
+            Assert.Contains("Row 5 - At least 2 rows contain duplicate ImageOrder values of 1 for the same ProductCode: TSHIRT-1", result.log);
             Assert.DoesNotContain("Row 1 ", result.log);
+            Assert.DoesNotContain("Row 6 ", result.log);
         }
 
         [Theory]

@@ -35,7 +35,7 @@ namespace ProductImageGenerator.views
         {
             string promptText;
             string textBoxValue;
-            if (e.Parameter.ToString() == "SOURCE")
+            if (e.Parameter?.ToString() == "SOURCE")
             {
                 promptText = "Source";
                 textBoxValue = txtSourceDirectory.Text;
@@ -55,7 +55,7 @@ namespace ProductImageGenerator.views
 
                 if (folderDialog.ShowDialog() == Forms.DialogResult.OK)
                 {
-                    if (e.Parameter.ToString() == "SOURCE")
+                    if (e.Parameter?.ToString() == "SOURCE")
                     {
                         txtSourceDirectory.Text = folderDialog.SelectedPath;
                     }

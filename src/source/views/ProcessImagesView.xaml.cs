@@ -90,6 +90,8 @@ namespace ProductImageGenerator.views
                 }
                 catch
                 {
+                    this.isProcessing = false;
+                    setStateToIdle();
                     System.Windows.Forms.MessageBox.Show("Error processing CSV File.");
                 }
             }
