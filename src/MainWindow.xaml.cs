@@ -26,15 +26,15 @@ namespace ProductImageGenerator
                 setMaxStepBySavedSettings();
             }
             int tmpLoadHeight;
-            if (!int.TryParse(AppSettingViewModel.loadAppSetting("windowHeight", "750"), out tmpLoadHeight))
+            if (!int.TryParse(AppSettingViewModel.loadAppSetting("windowHeight", ProductImageSettings.DEFAULT_WINDOW_HEIGHT.ToString()), out tmpLoadHeight))
             {
-                tmpLoadHeight = 750;
+                tmpLoadHeight = ProductImageSettings.DEFAULT_WINDOW_HEIGHT;
             }
 
             int tmpLoadWidth;
-            if (!int.TryParse(AppSettingViewModel.loadAppSetting("windowWidth", "1000"), out tmpLoadWidth))
+            if (!int.TryParse(AppSettingViewModel.loadAppSetting("windowWidth", ProductImageSettings.DEFAULT_WINDOW_WIDTH.ToString()), out tmpLoadWidth))
             {
-                tmpLoadWidth = 1000;
+                tmpLoadWidth = ProductImageSettings.DEFAULT_WINDOW_WIDTH;
             }
             Application.Current.MainWindow.Height = tmpLoadHeight;
             Application.Current.MainWindow.Width = tmpLoadWidth;

@@ -252,31 +252,31 @@ namespace ProductImageGenerator
 
             switch(targetImageType)
             {
-                case 1 :
+                case TARGET_IMAGE_TYPE_ZOOM:
                     targetSize.imageHeight = zoomHeight;
                     targetSize.imageWidth = zoomWidth;
 
                     targetDimensions = calculateTargetDimensions(currentSize, targetSize);
                     break;
-                case 2 :
+                case TARGET_IMAGE_TYPE_MEDIUM:
                     targetSize.imageHeight = mediumHeight;
                     targetSize.imageWidth = mediumWidth;
 
                     targetDimensions = calculateTargetDimensions(currentSize, targetSize);
                     break;
-                case 3 :
+                case TARGET_IMAGE_TYPE_SMALL:
                     targetSize.imageHeight = smallHeight;
                     targetSize.imageWidth = smallWidth;
 
                     targetDimensions = calculateTargetDimensions(currentSize, targetSize);
                     break;
-                case 4 :
+                case TARGET_IMAGE_TYPE_TINY:
                     targetSize.imageHeight = tinyHeight;
                     targetSize.imageWidth = tinyWidth;
 
                     targetDimensions = calculateTargetDimensions(currentSize, targetSize);
                     break;
-                case 5 :
+                case TARGET_IMAGE_TYPE_ALTERNATE_THUMBNAIL:
                     targetSize.imageHeight = alternateHeight;
                     targetSize.imageWidth = alternateWidth;
 
@@ -296,7 +296,7 @@ namespace ProductImageGenerator
 
             switch (aspectMode)
             {
-                case 2:
+                case ProductImageSettings.ASPECT_MODE_USE_HEIGHT:
                     //use height
                     if (currentSize.imageHeight < targetSize.imageHeight)
                     {
@@ -307,7 +307,7 @@ namespace ProductImageGenerator
                         targetDimensions = useHeightDimension(currentSize, targetSize.imageHeight);
                     }
                     break;
-                case 1:
+                case ProductImageSettings.ASPECT_MODE_USE_WIDTH:
                     //use width
                     if (currentSize.imageWidth < targetSize.imageWidth)
                     {
@@ -318,7 +318,7 @@ namespace ProductImageGenerator
                         targetDimensions = useWidthDimension(currentSize, targetSize.imageWidth);
                     }
                     break;
-                case 3:
+                case ProductImageSettings.ASPECT_MODE_USE_LARGEST:
                 default:
                     //use the largest of the heights
                     if (currentSize.imageHeight < targetSize.imageHeight && currentSize.imageWidth < targetSize.imageWidth)
@@ -433,15 +433,15 @@ namespace ProductImageGenerator
         {
             switch (imageType)
             {
-                case 1:
+                case TARGET_IMAGE_TYPE_ZOOM:
                     return (zoomHeight);
-                case 2:
+                case TARGET_IMAGE_TYPE_MEDIUM:
                     return (mediumHeight);
-                case 3:
+                case TARGET_IMAGE_TYPE_SMALL:
                     return (smallHeight);
-                case 4:
+                case TARGET_IMAGE_TYPE_TINY:
                     return (tinyHeight);
-                case 5:
+                case TARGET_IMAGE_TYPE_ALTERNATE_THUMBNAIL:
                     return (alternateHeight);
                 default:
                     return (0);
@@ -458,15 +458,15 @@ namespace ProductImageGenerator
         {
             switch (imageType)
             {
-                case 1:
+                case TARGET_IMAGE_TYPE_ZOOM:
                     return (zoomWidth);
-                case 2:
+                case TARGET_IMAGE_TYPE_MEDIUM:
                     return (mediumWidth);
-                case 3:
+                case TARGET_IMAGE_TYPE_SMALL:
                     return (smallWidth);
-                case 4:
+                case TARGET_IMAGE_TYPE_TINY:
                     return (tinyWidth);
-                case 5:
+                case TARGET_IMAGE_TYPE_ALTERNATE_THUMBNAIL:
                     return (alternateWidth);
                 default:
                     return (0);
@@ -486,15 +486,15 @@ namespace ProductImageGenerator
             {
                 switch (imageType)
                 {
-                   case 1:
+                    case TARGET_IMAGE_TYPE_ZOOM:
                         return (zoomSuffix);
-                    case 2:
+                    case TARGET_IMAGE_TYPE_MEDIUM:
                         return (mediumSuffix);
-                    case 3:
+                    case TARGET_IMAGE_TYPE_SMALL:
                         return (smallSuffix);
-                    case 4:
+                    case TARGET_IMAGE_TYPE_TINY:
                         return (tinySuffix);
-                    case 5:
+                    case TARGET_IMAGE_TYPE_ALTERNATE_THUMBNAIL:
                         return (alternateSuffix);
                     default:
                         return ("");
@@ -504,11 +504,11 @@ namespace ProductImageGenerator
             {
                 switch (imageType)
                 {
-                    case 1:
+                    case TARGET_IMAGE_TYPE_ZOOM:
                         return (string.Format("{0}{1}", imageSequence + 1, additionalZoomSuffix));
-                    case 2:
+                    case TARGET_IMAGE_TYPE_MEDIUM:
                         return (string.Format("{0}{1}", imageSequence + 1, additionalMediumSuffix));
-                    case 5:
+                    case TARGET_IMAGE_TYPE_ALTERNATE_THUMBNAIL:
                         return (string.Format("{0}{1}", imageSequence + 1, additionalAlternateSuffix));
                     default:
                         return ("");

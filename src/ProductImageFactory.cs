@@ -34,7 +34,7 @@ namespace ProductImageGenerator
 
             statusArgs = new FactoryStatusEventArgs();
             statusArgs.isReady = false;
-            processLog = new ErrorLog("PROCESS");
+            processLog = new ErrorLog(ErrorLog.ERROR_FILE_TYPE_PROCESS);
 
             productImage = new ProductImage(imageSettings, destinationDirectory, processLog);
         }

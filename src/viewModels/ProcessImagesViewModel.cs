@@ -58,13 +58,13 @@ namespace ProductImageGenerator.viewModels {
         private bool useWidth;
         public  bool UseWidth {
             get {
-                useWidth = isCurrentAspectMode(1);
+                useWidth = isCurrentAspectMode(ProductImageSettings.ASPECT_MODE_USE_WIDTH);
                 return useWidth;
             }
             set {
                 useWidth = value;
                 if (useWidth) {
-                    persistAspectMode(1);
+                    persistAspectMode(ProductImageSettings.ASPECT_MODE_USE_WIDTH);
                     sendAspectModeUpdate();
                 }
             }
@@ -73,13 +73,13 @@ namespace ProductImageGenerator.viewModels {
         private bool useHeight;
         public bool UseHeight {
             get {
-                useHeight = isCurrentAspectMode(2);
+                useHeight = isCurrentAspectMode(ProductImageSettings.ASPECT_MODE_USE_HEIGHT);
                 return useHeight;
             }
             set {
                 useHeight = value;
                 if (useHeight) {
-                    persistAspectMode(2);
+                    persistAspectMode(ProductImageSettings.ASPECT_MODE_USE_HEIGHT);
                     sendAspectModeUpdate();
                 }
             }
@@ -88,13 +88,13 @@ namespace ProductImageGenerator.viewModels {
         private bool useLargest;
         public bool UseLargest {
             get {
-                useLargest = isCurrentAspectMode(3);
+                useLargest = isCurrentAspectMode(ProductImageSettings.ASPECT_MODE_USE_LARGEST);
                 return useLargest;
             }
             set {
                 useLargest = value;
                 if (useLargest) {
-                    persistAspectMode(3);
+                    persistAspectMode(ProductImageSettings.ASPECT_MODE_USE_LARGEST);
                     sendAspectModeUpdate();
                 }
             }
@@ -114,8 +114,8 @@ namespace ProductImageGenerator.viewModels {
         private bool isCurrentAspectMode(int thisMode) {
             int currentMode;
 
-            if (!int.TryParse(AppSettingViewModel.loadAppSetting("aspectMode", 1.ToString()), out currentMode)) {
-                currentMode = 1;
+            if (!int.TryParse(AppSettingViewModel.loadAppSetting("aspectMode", ProductImageSettings.DEFAULT_ASPECT_MODE.ToString()), out currentMode)) {
+                currentMode = ProductImageSettings.DEFAULT_ASPECT_MODE;
             }
 
 
@@ -126,13 +126,13 @@ namespace ProductImageGenerator.viewModels {
         private bool useRecommended;
         public bool UseRecommended {
             get {
-                useRecommended = isCurrentSettingMode(1);
+                useRecommended = isCurrentSettingMode(ProductImageSettings.SETTING_MODE_RECOMMENDED);
                 return useRecommended;
             }
             set {
                 useRecommended = value;
                 if (useRecommended) {
-                    persistSettingMode(1);
+                    persistSettingMode(ProductImageSettings.SETTING_MODE_RECOMMENDED);
                     sendSettingModeUpdate();
                 }
             }
@@ -141,13 +141,13 @@ namespace ProductImageGenerator.viewModels {
         private bool useCustom;
         public bool UseCustom {
             get {
-                useCustom = isCurrentSettingMode(2);
+                useCustom = isCurrentSettingMode(ProductImageSettings.SETTING_MODE_CUSTOM);
                 return useCustom;
             }
             set {
                 useCustom = value;
                 if (useCustom) {
-                    persistSettingMode(2);
+                    persistSettingMode(ProductImageSettings.SETTING_MODE_CUSTOM);
                     sendSettingModeUpdate();
                 }
             }
@@ -160,8 +160,8 @@ namespace ProductImageGenerator.viewModels {
         private bool isCurrentSettingMode(int thisMode) {
             int currentMode;
 
-            if (!int.TryParse(AppSettingViewModel.loadAppSetting("settingMode", 1.ToString()), out currentMode)) {
-                currentMode = 1;
+            if (!int.TryParse(AppSettingViewModel.loadAppSetting("settingMode", ProductImageSettings.DEFAULT_SETTING_MODE.ToString()), out currentMode)) {
+                currentMode = ProductImageSettings.DEFAULT_SETTING_MODE;
             }
 
 
@@ -179,11 +179,11 @@ namespace ProductImageGenerator.viewModels {
         public  int ZoomWidth {
             get {
                 if (UseCustom) {
-                    if (!int.TryParse(AppSettingViewModel.loadAppSetting("zoomWidth", 1200.ToString()), out zoomWidth)) {
-                        zoomWidth = 1200;
+                    if (!int.TryParse(AppSettingViewModel.loadAppSetting("zoomWidth", ProductImageSettings.DEFAULT_SIZE_ZOOM_WIDTH.ToString()), out zoomWidth)) {
+                        zoomWidth = ProductImageSettings.DEFAULT_SIZE_ZOOM_WIDTH;
                     }
                 } else {
-                    zoomWidth = 1200;
+                    zoomWidth = ProductImageSettings.DEFAULT_SIZE_ZOOM_WIDTH;
                 }
                 return zoomWidth;
             }
@@ -200,11 +200,11 @@ namespace ProductImageGenerator.viewModels {
         public  int ZoomHeight {
             get {
                 if (UseCustom) {
-                    if (!int.TryParse(AppSettingViewModel.loadAppSetting("zoomHeight", 1200.ToString()), out zoomHeight)) {
-                        zoomHeight = 1200;
+                    if (!int.TryParse(AppSettingViewModel.loadAppSetting("zoomHeight", ProductImageSettings.DEFAULT_SIZE_ZOOM_HEIGHT.ToString()), out zoomHeight)) {
+                        zoomHeight = ProductImageSettings.DEFAULT_SIZE_ZOOM_HEIGHT;
                     }
                 } else {
-                    zoomHeight = 1200;
+                    zoomHeight = ProductImageSettings.DEFAULT_SIZE_ZOOM_HEIGHT;
                 }
                 return zoomHeight;
             }
@@ -221,11 +221,11 @@ namespace ProductImageGenerator.viewModels {
         public  int MediumWidth {
             get {
                 if (UseCustom) {
-                    if (!int.TryParse(AppSettingViewModel.loadAppSetting("mediumWidth", 650.ToString()), out mediumWidth)) {
-                        mediumWidth = 650;
+                    if (!int.TryParse(AppSettingViewModel.loadAppSetting("mediumWidth", ProductImageSettings.DEFAULT_SIZE_MEDIUM_WIDTH.ToString()), out mediumWidth)) {
+                        mediumWidth = ProductImageSettings.DEFAULT_SIZE_MEDIUM_WIDTH;
                     }
                 } else {
-                    mediumWidth = 650;
+                    mediumWidth = ProductImageSettings.DEFAULT_SIZE_MEDIUM_WIDTH;
                 }
                 return mediumWidth;
             }
@@ -242,11 +242,11 @@ namespace ProductImageGenerator.viewModels {
         public  int MediumHeight {
             get {
                 if (UseCustom) {
-                    if (!int.TryParse(AppSettingViewModel.loadAppSetting("mediumHeight", 650.ToString()), out mediumHeight)) {
-                        mediumHeight = 650;
+                    if (!int.TryParse(AppSettingViewModel.loadAppSetting("mediumHeight", ProductImageSettings.DEFAULT_SIZE_MEDIUM_HEIGHT.ToString()), out mediumHeight)) {
+                        mediumHeight = ProductImageSettings.DEFAULT_SIZE_MEDIUM_HEIGHT;
                     }
                 } else {
-                    mediumHeight = 650;
+                    mediumHeight = ProductImageSettings.DEFAULT_SIZE_MEDIUM_HEIGHT;
                 }
                 return mediumHeight;
             }
@@ -263,11 +263,11 @@ namespace ProductImageGenerator.viewModels {
         public  int SmallWidth {
             get {
                 if (UseCustom) {
-                    if (!int.TryParse(AppSettingViewModel.loadAppSetting("smallWidth", 200.ToString()), out smallWidth)) {
-                        smallWidth = 200;
+                    if (!int.TryParse(AppSettingViewModel.loadAppSetting("smallWidth", ProductImageSettings.DEFAULT_SIZE_SMALL_WIDTH.ToString()), out smallWidth)) {
+                        smallWidth = ProductImageSettings.DEFAULT_SIZE_SMALL_WIDTH;
                     }
                 } else {
-                    smallWidth = 200;
+                    smallWidth = ProductImageSettings.DEFAULT_SIZE_SMALL_WIDTH;
                 }
                 return smallWidth;
             }
@@ -284,11 +284,11 @@ namespace ProductImageGenerator.viewModels {
         public  int SmallHeight {
             get {
                 if (UseCustom) {
-                    if (!int.TryParse(AppSettingViewModel.loadAppSetting("smallHeight", 200.ToString()), out smallHeight)) {
-                        smallHeight = 200;
+                    if (!int.TryParse(AppSettingViewModel.loadAppSetting("smallHeight", ProductImageSettings.DEFAULT_SIZE_SMALL_HEIGHT.ToString()), out smallHeight)) {
+                        smallHeight = ProductImageSettings.DEFAULT_SIZE_SMALL_HEIGHT;
                     }
                 } else {
-                    smallHeight = 200;
+                    smallHeight = ProductImageSettings.DEFAULT_SIZE_SMALL_HEIGHT;
                 }
                 return smallHeight;
             }
@@ -305,11 +305,11 @@ namespace ProductImageGenerator.viewModels {
         public  int TinyWidth {
             get {
                 if (UseCustom) {
-                    if (!int.TryParse(AppSettingViewModel.loadAppSetting("tinyWidth", 100.ToString()), out tinyWidth)) {
-                        tinyWidth = 100;
+                    if (!int.TryParse(AppSettingViewModel.loadAppSetting("tinyWidth", ProductImageSettings.DEFAULT_SIZE_TINY_WIDTH.ToString()), out tinyWidth)) {
+                        tinyWidth = ProductImageSettings.DEFAULT_SIZE_TINY_WIDTH;
                     }
                 } else {
-                    tinyWidth = 100;
+                    tinyWidth = ProductImageSettings.DEFAULT_SIZE_TINY_WIDTH;
                 }
                 return tinyWidth;
             }
@@ -326,11 +326,11 @@ namespace ProductImageGenerator.viewModels {
         public  int TinyHeight {
             get {
                 if (UseCustom) {
-                    if (!int.TryParse(AppSettingViewModel.loadAppSetting("tinyHeight", 100.ToString()), out tinyHeight)) {
-                        tinyHeight = 100;
+                    if (!int.TryParse(AppSettingViewModel.loadAppSetting("tinyHeight", ProductImageSettings.DEFAULT_SIZE_TINY_HEIGHT.ToString()), out tinyHeight)) {
+                        tinyHeight = ProductImageSettings.DEFAULT_SIZE_TINY_HEIGHT;
                     }
                 } else {
-                    tinyHeight = 100;
+                    tinyHeight = ProductImageSettings.DEFAULT_SIZE_TINY_HEIGHT;
                 }
                 return tinyHeight;
             }
@@ -347,11 +347,11 @@ namespace ProductImageGenerator.viewModels {
         public  int AlternateWidth {
             get {
                 if (UseCustom) {
-                    if (!int.TryParse(AppSettingViewModel.loadAppSetting("alternateWidth", 125.ToString()), out alternateWidth)) {
-                        alternateWidth = 125;
+                    if (!int.TryParse(AppSettingViewModel.loadAppSetting("alternateWidth", ProductImageSettings.DEFAULT_SIZE_ALTERNATE_WIDTH.ToString()), out alternateWidth)) {
+                        alternateWidth = ProductImageSettings.DEFAULT_SIZE_ALTERNATE_WIDTH;
                     }
                 } else {
-                    alternateWidth = 125;
+                    alternateWidth = ProductImageSettings.DEFAULT_SIZE_ALTERNATE_WIDTH;
                 }
                 return alternateWidth;
             }
@@ -368,11 +368,11 @@ namespace ProductImageGenerator.viewModels {
         public  int AlternateHeight {
             get {
                 if (UseCustom) {
-                    if (!int.TryParse(AppSettingViewModel.loadAppSetting("alternateHeight", 125.ToString()), out alternateHeight)) {
-                        alternateHeight = 125;
+                    if (!int.TryParse(AppSettingViewModel.loadAppSetting("alternateHeight", ProductImageSettings.DEFAULT_SIZE_ALTERNATE_HEIGHT.ToString()), out alternateHeight)) {
+                        alternateHeight = ProductImageSettings.DEFAULT_SIZE_ALTERNATE_HEIGHT;
                     }
                 } else {
-                    alternateHeight = 125;
+                    alternateHeight = ProductImageSettings.DEFAULT_SIZE_ALTERNATE_HEIGHT;
                 }
                 return alternateHeight;
             }
@@ -389,11 +389,11 @@ namespace ProductImageGenerator.viewModels {
         public  int ImageQuality {
             get {
                 if (UseCustom) {
-                    if (!int.TryParse(AppSettingViewModel.loadAppSetting("imageQuality", 70.ToString()), out imageQuality)) {
-                        imageQuality = 70;
+                    if (!int.TryParse(AppSettingViewModel.loadAppSetting("imageQuality", ProductImageSettings.DEFAULT_IMAGE_QUALITY.ToString()), out imageQuality)) {
+                        imageQuality = ProductImageSettings.DEFAULT_IMAGE_QUALITY;
                     }
                 } else {
-                    imageQuality = 70;
+                    imageQuality = ProductImageSettings.DEFAULT_IMAGE_QUALITY;
                 }
                 return imageQuality;
             }
@@ -409,62 +409,62 @@ namespace ProductImageGenerator.viewModels {
         //------------------------------------------------------------------------
         public int DefaultZoomWidth {
             get {
-                return 1200;
+                return ProductImageSettings.DEFAULT_SIZE_ZOOM_WIDTH;
             }
         }
         public int DefaultZoomHeight {
             get {
-                return 1200;
+                return ProductImageSettings.DEFAULT_SIZE_ZOOM_HEIGHT;
             }
         }
 
         public int DefaultMediumWidth {
             get {
-                return 650;
+                return ProductImageSettings.DEFAULT_SIZE_MEDIUM_WIDTH;
             }
         }
         public int DefaultMediumHeight {
             get {
-                return 650;
+                return ProductImageSettings.DEFAULT_SIZE_MEDIUM_HEIGHT;
             }
         }
 
         public int DefaultSmallWidth {
             get {
-                return 200;
+                return ProductImageSettings.DEFAULT_SIZE_SMALL_WIDTH;
             }
         }
         public int DefaultSmallHeight {
             get {
-                return 200;
+                return ProductImageSettings.DEFAULT_SIZE_SMALL_HEIGHT;
             }
         }
 
         public int DefaultTinyWidth {
             get {
-                return 100;
+                return ProductImageSettings.DEFAULT_SIZE_TINY_WIDTH;
             }
         }
         public int DefaultTinyHeight {
             get {
-                return 100;
+                return ProductImageSettings.DEFAULT_SIZE_TINY_HEIGHT;
             }
         }
 
         public int DefaultAlternateWidth {
             get {
-                return 125;
+                return ProductImageSettings.DEFAULT_SIZE_ALTERNATE_WIDTH;
             }
         }
         public int DefaultAlternateHeight {
             get {
-                return 125;
+                return ProductImageSettings.DEFAULT_SIZE_ALTERNATE_HEIGHT;
             }
         }
 
         public int DefaultImageQuality {
             get {
-                return 70;
+                return ProductImageSettings.DEFAULT_IMAGE_QUALITY;
             }
         }
 
