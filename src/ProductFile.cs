@@ -203,8 +203,7 @@ namespace ProductImageGenerator
         public bool isRowValid(int rowId)
         {
             bool isValid = true;
-            ProductFileRow thisRow = new ProductFileRow();
-            thisRow = fileRows[rowId];
+            ProductFileRow thisRow = fileRows[rowId];
             if (!isProductCodeValid(thisRow.productCode))
             {
                 this.errorLog.logError(rowId, lastProductCodeError);                
@@ -228,8 +227,7 @@ namespace ProductImageGenerator
             bool headersAreValid = false;
             if (isFileValid)
             {
-                ProductFileRow thisRow = new ProductFileRow();
-                thisRow = fileRows[0];
+                ProductFileRow thisRow = fileRows[0];
                 
                 try
                 {

@@ -121,7 +121,7 @@ namespace ProductImageGenerator
         {
             try
             {
-                return ProductImageGenerator.Properties.Settings.Default[(settingName)].ToString();
+                return ProductImageGenerator.Properties.Settings.Default[settingName].ToString();
             }
             catch
             {

@@ -27,8 +27,8 @@ namespace ProductImageGenerator.views
                 new CanExecuteRoutedEventHandler(this.BrowseForCSVCanExecute));
 
             this.CommandBindings.Add(newCommandBinding);
-            DispatcherTimer dispatcherTimer1 = new DispatcherTimer(TimeSpan.Zero, DispatcherPriority.ApplicationIdle, checkForNextStep, Application.Current.Dispatcher);
-            DispatcherTimer dispatcherTimer2 = new DispatcherTimer(TimeSpan.Zero, DispatcherPriority.ApplicationIdle, checkForCSVFailure, Application.Current.Dispatcher);
+            DispatcherTimer nextStepTimer = new DispatcherTimer(TimeSpan.Zero, DispatcherPriority.ApplicationIdle, checkForNextStep, Application.Current.Dispatcher);
+            DispatcherTimer csvFailureTimer = new DispatcherTimer(TimeSpan.Zero, DispatcherPriority.ApplicationIdle, checkForCSVFailure, Application.Current.Dispatcher);
         }
 
         private void BrowseForCSVCanExecute(object sender, CanExecuteRoutedEventArgs e)

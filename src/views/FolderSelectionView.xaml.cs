@@ -23,7 +23,7 @@ namespace ProductImageGenerator.views
 
             this.CommandBindings.Add(newCommandBinding);
 
-            DispatcherTimer dispatcherTimer1 = new DispatcherTimer(TimeSpan.Zero, DispatcherPriority.ApplicationIdle, checkForNextStep, Application.Current.Dispatcher);
+            DispatcherTimer nextStepTimer = new DispatcherTimer(TimeSpan.Zero, DispatcherPriority.ApplicationIdle, checkForNextStep, Application.Current.Dispatcher);
         }
 
         private void BrowseForDirectoryCanExecute(object sender, CanExecuteRoutedEventArgs e)
