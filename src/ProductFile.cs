@@ -52,6 +52,7 @@ namespace ProductImageGenerator
             {
                 await Task.Run(() => validateCSVFile());
             }
+            this.OnProcessComplete(EventArgs.Empty);
         }
 
         // Use this event to execute methods upon completion of csv validation

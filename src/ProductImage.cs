@@ -154,10 +154,10 @@ namespace ProductImageGenerator
                         else { imagesGenerated.imageCount++; }
 
                     }
-                    catch
+                    catch (Exception e)
                     {
                         imagesGenerated.faultCount++;
-                        processErrorLog.logError(currentFileRow, string.Format("Unable to load image: {0} This file could be locked or in the wrong image format", imagePath));
+                        processErrorLog.logError(currentFileRow, string.Format("Unable to process image: {0} {1}", imagePath, e.Message));
                     }
 
                     tempImage.Dispose();
@@ -189,7 +189,8 @@ namespace ProductImageGenerator
         private bool generateImage(int imageType, Bitmap originalImage, string newName)
         {
             ProductImageDimensions targetSize, targetDimensions;
-            Bitmap resizedImage;
+            Bitmap resizedImage = null;
+            EncoderParameters encoderParameters = null;
             bool isSuccess = true;
             
             targetSize = new ProductImageDimensions();
@@ -222,7 +223,7 @@ namespace ProductImageGenerator
                 var encoderInfo = getEncoderInfo(currentFormat);
 
                 var encoder = System.Drawing.Imaging.Encoder.Quality;
-                var encoderParameters = new EncoderParameters(1);
+                encoderParameters = new EncoderParameters(1);
                 var encoderParameter = new EncoderParameter(encoder, (long)newQuality);
 
                 encoderParameters.Param[0] = encoderParameter;
@@ -230,6 +231,7 @@ namespace ProductImageGenerator
                 resizedImage.Save(destinationPath + "\\" + newName, encoderInfo, encoderParameters);
 
                 resizedImage.Dispose();
+                encoderParameters.Dispose();
             }
             catch
             {
@@ -239,6 +241,8 @@ namespace ProductImageGenerator
                 }
 
                 isSuccess = false;
+                resizedImage?.Dispose();
+                encoderParameters?.Dispose();
                 resizedImage = null;
             }
     

@@ -55,6 +55,7 @@ namespace ProductImageGenerator
 
                 this.OnCSVFileLoaded(statusArgs);
                 this.OnProcessFailure(EventArgs.Empty);  
+                return;
             }
 
             if (!productFile.isCSVFileValid())

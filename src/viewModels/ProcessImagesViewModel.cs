@@ -399,7 +399,7 @@ namespace ProductImageGenerator.viewModels {
             }
             set {
                 imageQuality = value;
-                if (useCustom) {
+                if (UseCustom) {
                     AppSettingViewModel.saveAppSetting("imageQuality", imageQuality.ToString());
                     OnPropertyChanged("ImageQuality");
                 }

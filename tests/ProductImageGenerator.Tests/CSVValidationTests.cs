@@ -9,13 +9,16 @@ namespace ProductImageGenerator.Tests
 {
     public class CSVValidationTests
     {
-        // Validates as CSVSelectionView does and returns the result with the text of CSVErrors.txt.
+        // Validates as CSVSelectionView does, checks that completion is announced, and returns the result with the text of CSVErrors.txt.
         static async Task<(bool isValid, string log)> validate(string csvContent)
         {
             string csvPath = Path.GetTempFileName();
             File.WriteAllText(csvPath, csvContent);
             ProductFile productFile = new ProductFile(csvPath, 10);
+            bool completed = false;
+            productFile.ProcessComplete += (sender, e) => completed = true;
             await productFile.BeginValidation();
+            Assert.True(completed);
             string log = File.ReadAllText(Path.GetDirectoryName(typeof(ErrorLog).Assembly.Location) + "\\CSVErrors.txt");
             using (new FileStream(csvPath, FileMode.Open, FileAccess.ReadWrite, FileShare.None)) { } // the file is closed, so the user can correct and save it
             File.Delete(csvPath);

@@ -29,19 +29,20 @@ namespace ProductImageGenerator.Tests
             AppSettingViewModel.saveAppSetting("settingMode", "1");
         }
 
-        void makeImage(string imageName)
+        void makeImage(string imageName, ImageFormat format = null)
         {
             using (Bitmap image = new Bitmap(1500, 1000))
             {
-                image.Save(sourceDirectory + "\\" + imageName, ImageFormat.Jpeg);
+                image.Save(sourceDirectory + "\\" + imageName, format ?? ImageFormat.Jpeg);
             }
         }
 
-        // Processes as ProcessImagesView does and records the factory's events.
-        async Task process(string csvContent, bool cancel = false)
+        // Processes as ProcessImagesView does and records the factory's events; lockCSV holds the CSV file open as another program would.
+        async Task process(string csvContent, bool cancel = false, bool lockCSV = false)
         {
             string csvPath = Path.Combine(sourceDirectory, "products.csv");
             File.WriteAllText(csvPath, csvContent);
+            FileStream csvLock = lockCSV ? new FileStream(csvPath, FileMode.Open, FileAccess.ReadWrite, FileShare.None) : null;
             AppSettingViewModel.saveAppSetting("csvFilePath", csvPath);
             ProductImageFactory factory = new ProductImageFactory(new ProductImageSettings());
             factory.ProcessFailure += (sender, e) => events.Add("failure");
@@ -51,6 +52,12 @@ namespace ProductImageGenerator.Tests
             CancellationTokenSource cts = new CancellationTokenSource();
             if (cancel) cts.Cancel();
             await factory.beginProcessCSV(new Progress<FactoryProgressEventArgs>(), cts.Token);
+            csvLock?.Dispose();
+        }
+
+        string processLog()
+        {
+            return File.ReadAllText(Path.GetDirectoryName(typeof(ErrorLog).Assembly.Location) + "\\ProcessErrors.txt");
         }
 
         Size generatedSize(string imageName)
@@ -94,8 +101,17 @@ namespace ProductImageGenerator.Tests
             await process("ProductCode,ImageName,ImageOrder\nTSHIRT-1,missing.jpg,1");
 
             Assert.Equal(new[] { "ready True", "failure" }, events);
-            string log = File.ReadAllText(Path.GetDirectoryName(typeof(ErrorLog).Assembly.Location) + "\\ProcessErrors.txt");
-            Assert.Contains("Row 1 - Source image does not exist: " + sourceDirectory + "\\missing.jpg", log);
+            Assert.Contains("Row 1 - Source image does not exist: " + sourceDirectory + "\\missing.jpg", processLog());
+        }
+
+        [Fact]
+        public async Task ImageInAnotherFormatFailsWithItsCause()
+        {
+            makeImage("red.jpg", ImageFormat.Bmp);
+            await process("ProductCode,ImageName,ImageOrder\nTSHIRT-1,red.jpg,1");
+
+            Assert.Equal(new[] { "ready True", "failure" }, events);
+            Assert.Contains("Row 1 - Unable to process image: " + sourceDirectory + "\\red.jpg Invalid file format encountered.", processLog());
         }
 
         [Fact]
@@ -106,6 +122,14 @@ namespace ProductImageGenerator.Tests
 
             Assert.Equal(new[] { "ready False", "failure" }, events);
             Assert.False(File.Exists(destinationDirectory + "\\TSHIRT--1-2.jpg"));
+        }
+
+        [Fact]
+        public async Task LockedCSVFailsOnce()
+        {
+            await process("ProductCode,ImageName,ImageOrder\nTSHIRT-1,red.jpg,1", lockCSV: true);
+
+            Assert.Equal(new[] { "ready False", "failure" }, events);
         }
 
         [Fact]

@@ -26,7 +26,7 @@ namespace ProductImageGenerator.Tests
             page.SmallHeight = 150;
             page.TinyHeight = 50;
             page.AlternateHeight = 80;
-            page.ImageQuality = 55;
+            new ProcessImagesViewModel().ImageQuality = 55; // a page opened again, with custom mode saved
 
             Assert.False(page.UseWidth);
             Assert.Equal(55, new ProductImageSettings().imageQuality);
